@@ -1,0 +1,19 @@
+using System.Linq;
+using CyneTor;
+
+namespace RsyncClientHelperGUI
+{
+    public class RsyncClientReference : CommandLineTool
+    {
+        /// <summary>
+        /// Short names are checked across all options first; LongName is tried only when no short
+        /// name matches.
+        /// </summary>
+        public Option FindOptionByName(string Name)
+        {
+            Option opt = Options.Where(item => item.Name.Equals(Name)).FirstOrDefault();
+            if (opt == null) { opt = Options.Where(item => item.LongName.Equals(Name)).FirstOrDefault(); }
+            return opt;
+        }
+    }
+}
