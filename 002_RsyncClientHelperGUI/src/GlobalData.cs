@@ -1,3 +1,9 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+
 namespace RsyncClientHelperGUI
 {
   public static partial class GlobalData
@@ -8,6 +14,23 @@ namespace RsyncClientHelperGUI
     public static RsyncClientProfile rsyncClientProfile;
     public static RsyncClientReference rsyncClientReference = null;
     public static MainWindow mainGUI = null;
+    /// <summary>
+    /// The cwRsync client's rsync, unless the environment variable RSYNC_PATH names another.
+    /// </summary>
+    public static string rsyncPath = Environment.GetEnvironmentVariable("RSYNC_PATH") ?? @"C:\cwRsyncClient\bin\rsync.exe";
+    /// <summary>
+    /// rsync's log, in a temporary folder that Program.Main creates.
+    /// </summary>
+    public static string logFile = Path.Combine(Path.GetTempPath(), "RsyncClientHelper", "rsync.log");
+    /// <summary>
+    /// Filled by MainWindow.PopulateArgumentDictionaries.
+    /// </summary>
+    public static Dictionary<string, RadioButton> dictArgumentCategory = new Dictionary<string, RadioButton>();
+    public static Dictionary<string, RadioButton> dictArgumentType = new Dictionary<string, RadioButton>();
+    public static bool dryRun = false;
+    public static bool profileChanged = false;
+    public static string lastSavedProfileHash = null;
+    public static string Version = Assembly.GetExecutingAssembly().GetName().Version.ToString();
     public const string ARGUMENT_CATEGORY_SOURCE = "Source";
     public const string ARGUMENT_CATEGORY_DESTINATION = "Destination";
     public const string ARGUMENT_TYPE_LOCALPATH = "Local path";
