@@ -423,9 +423,10 @@ namespace RsyncClientHelperGUI
 
         private void buttonRunActionStop_Click(object sender, EventArgs e)
         {
-            // CancelAsync only sets the worker's CancellationPending flag. It does not end the
-            // rsync process itself.
+            // CancelAsync only sets the worker's CancellationPending flag, which the run never
+            // reads, so the rsync process itself is ended here.
             backgroundWorker1.CancelAsync();
+            GlobalData.rsyncClientProfile.StopRsyncProcess();
         }
 
         private void buttonArgumentDetailsTypeSettings_Click(object sender, EventArgs e)

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Runtime.ExceptionServices;
@@ -21,24 +24,42 @@ static class App
 {
     public static MainWindow Window { get { return GlobalData.mainGUI; } }
 
+    // Mono's WinForms posts the BackgroundWorker's completion to the thread that first used
+    // WinForms, so every test runs on that one thread, as the program's UI thread.
+    static readonly BlockingCollection<Action> uiQueue = new BlockingCollection<Action>();
+    static readonly Thread uiThread = StartUiThread();
+
+    static Thread StartUiThread()
+    {
+        Thread thread = new Thread(() => { foreach (Action action in uiQueue.GetConsumingEnumerable()) { action(); } });
+        thread.IsBackground = true;
+        thread.SetApartmentState(ApartmentState.STA);
+        thread.Start();
+        return thread;
+    }
+
     /// <summary>
-    /// Runs what a test does on a thread of its own, as the program's UI thread, and throws what
-    /// it threw. The program's shared state is set as a new process has it.
+    /// Runs what a test does on the UI thread and throws what it threw. The program's shared
+    /// state is set as a new process has it.
     /// </summary>
     public static void OnUiThread(Action action)
     {
         Exception error = null;
-        Thread thread = new Thread(() =>
+        using (ManualResetEventSlim done = new ManualResetEventSlim())
         {
-            GlobalData.mainGUI = null;
-            GlobalData.rsyncClientProfile = null;
-            GlobalData.profileChanged = false;
-            try { action(); }
-            catch (Exception exp) { error = exp; }
-        });
-        thread.SetApartmentState(ApartmentState.STA);
-        thread.Start();
-        thread.Join();
+            uiQueue.Add(() =>
+            {
+                GlobalData.mainGUI = null;
+                GlobalData.rsyncClientProfile = null;
+                GlobalData.profileChanged = false;
+                try { action(); }
+                catch (Exception exp) { error = exp; }
+                // The process would end here; its window's timer must not tick into the next test.
+                GlobalData.mainGUI?.Dispose();
+                done.Set();
+            });
+            done.Wait();
+        }
         if (error != null) { ExceptionDispatchInfo.Capture(error).Throw(); }
     }
 
@@ -113,5 +134,50 @@ static class App
         };
         timer.Start();
         return messages;
+    }
+    /// <summary>
+    /// The path on drive C: that stands for a path of this machine, as a Windows user gives it.
+    /// </summary>
+    public static string Win(string path)
+    {
+        return "C:" + path.Replace('/', '\\');
+    }
+
+    public static string NewFolder()
+    {
+        string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+        Directory.CreateDirectory(folder);
+        return folder;
+    }
+
+    /// <summary>
+    /// Adds an argument on the Arguments tab as a user does: Reset, category, type, fields, Add.
+    /// </summary>
+    public static void AddArgument(string category, string type, string path, string host = null, int port = 0, string user = null, string remotePath = null)
+    {
+        Tab("Arguments");
+        Click("buttonArgumentReset");
+        GlobalData.dictArgumentCategory[category].PerformClick();
+        GlobalData.dictArgumentType[type].PerformClick();
+        if (host != null)
+        {
+            Get<TextBox>("textBoxArgHost").Text = host;
+            Get<NumericUpDown>("numericUpDownArgPort").Value = port;
+            Get<TextBox>("textBoxArgUser").Text = user;
+            Get<TextBox>("textBoxArgPath").Text = remotePath;
+        }
+        Get<TextBox>("textBoxArgCredentialPath").Text = path;
+        Click("buttonArgumentAdd");
+    }
+
+    /// <summary>
+    /// Clicks a button of the Run tab, waits until the run is over and returns what the tab shows.
+    /// </summary>
+    public static string RunAndWait(string button)
+    {
+        Tab("Run");
+        Click(button);
+        WaitFor(() => !Get<BackgroundWorker>("backgroundWorker1").IsBusy);
+        return Get<TextBox>("textBoxRun").Text;
     }
 }
