@@ -25,6 +25,7 @@ namespace RsyncClientHelperGUI
             }
 
             listViewArguments.Groups.Clear();
+            listViewArguments.Items.Clear();
 
             foreach (KeyValuePair<string, RadioButton> kvp in GlobalData.dictArgumentCategory)
             {
@@ -221,7 +222,6 @@ namespace RsyncClientHelperGUI
                 // reset.
                 panelArg.Enabled = false;
 
-                buttonArgumentAdd.Enabled = false;
                 buttonArgumentDelete.Enabled = true;
                 buttonArgumentReset.Enabled = true;
 
@@ -236,6 +236,9 @@ namespace RsyncClientHelperGUI
                 {
                     rb.Checked = true;
                 }
+
+                // Checking the radios above enables Add, so it is disabled after them.
+                buttonArgumentAdd.Enabled = false;
 
                 // The fields are filled only after the radios are checked. Checking a type radio
                 // runs SetupArgumentDetails, which clears both path boxes and resets the port to
@@ -547,7 +550,11 @@ namespace RsyncClientHelperGUI
 
                 if (openFileDialog1.ShowDialog() == DialogResult.OK)
                 {
-                    GlobalData.rsyncClientProfile = RsyncClientProfile.Load(openFileDialog1.FileName);
+                    RsyncClientProfile profile = RsyncClientProfile.Load(openFileDialog1.FileName);
+                    // A file that is not a profile (Load warned and gave null) keeps the current
+                    // profile, as a cancelled dialog does.
+                    if (profile == null) { return; }
+                    GlobalData.rsyncClientProfile = profile;
                 }
                 else
                 {
