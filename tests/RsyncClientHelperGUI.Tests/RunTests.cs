@@ -137,6 +137,8 @@ public class RunTests
             App.Tab("Run");
             App.Click("buttonRunActionRun");
             App.WaitFor(() => App.Get<Button>("buttonRunActionStop").Enabled);
+            Assert.StartsWith("Physical memory (bytes): Current: ", App.Get<TextBox>("textBoxRun").Text);
+            Assert.Contains("I/O (bytes): Read: 0, Write: 0, Other: 0", App.Get<TextBox>("textBoxRun").Text);
             Stopwatch watch = Stopwatch.StartNew();
             App.Click("buttonRunActionStop");
             Assert.Equal("Process is terminated upon request.", App.Get<TextBox>("textBoxRun").Text);
