@@ -7,6 +7,21 @@ using Xunit;
 
 public class StartTests
 {
+    /// <summary>
+    /// Starts the program, which is to end after one message box without opening its window.
+    /// </summary>
+    static string MessageOfAStartThatEnds()
+    {
+        List<string> messages = null;
+        App.OnUiThread(() =>
+        {
+            messages = App.Answer(form => DialogResult.OK);
+            Program.Main();
+        });
+        Assert.Null(GlobalData.mainGUI);
+        return messages.Single();
+    }
+
     [Fact]
     public void StartOpensTheDefaultProfileOnEveryTab()
     {
@@ -19,7 +34,7 @@ public class StartTests
             App.Tab("Options");
             TreeView tree = App.Get<TreeView>("treeViewOptions");
             Assert.Equal(new[] { "Source", "Destination", "Transfer", "Output" }, tree.Nodes.Cast<TreeNode>().Select(node => node.Text));
-            Assert.True(((CheckBox)App.Get<FlowLayoutPanel>("flowLayoutPanelOptions").Controls["recursive"]).Checked);
+            Assert.True(App.Option<CheckBox>("recursive").Checked);
 
             App.Tab("Run");
             Assert.EndsWith(" --recursive --times", App.Get<TextBox>("textBoxRun").Text.TrimEnd());
@@ -30,17 +45,7 @@ public class StartTests
     public void MissingReferenceEndsTheProgram()
     {
         File.Move(Program.ReferenceFile, Program.ReferenceFile + ".away");
-        try
-        {
-            List<string> messages = null;
-            App.OnUiThread(() =>
-            {
-                messages = App.Answer(form => DialogResult.OK);
-                Program.Main();
-            });
-            Assert.StartsWith("Can't load client reference information. The program will terminate.", messages.Single());
-            Assert.Null(GlobalData.mainGUI);
-        }
+        try { Assert.StartsWith("Can't load client reference information. The program will terminate.", MessageOfAStartThatEnds()); }
         finally { File.Move(Program.ReferenceFile + ".away", Program.ReferenceFile); }
     }
 
@@ -50,17 +55,7 @@ public class StartTests
         string logFile = GlobalData.logFile;
         string file = Path.GetTempFileName();
         GlobalData.logFile = Path.Combine(file, "RsyncClientHelper", "rsync.log");
-        try
-        {
-            List<string> messages = null;
-            App.OnUiThread(() =>
-            {
-                messages = App.Answer(form => DialogResult.OK);
-                Program.Main();
-            });
-            Assert.StartsWith("Can't create a temporary directory. The program will terminate.", messages.Single());
-            Assert.Null(GlobalData.mainGUI);
-        }
+        try { Assert.StartsWith("Can't create a temporary directory. The program will terminate.", MessageOfAStartThatEnds()); }
         finally
         {
             GlobalData.logFile = logFile;
