@@ -16,9 +16,9 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the program through Program.Main, as its users do, and runs a test's steps inside its
-/// message loop once the main window shows; Quit ends it. Message boxes and dialogs are answered
-/// from a WinForms Timer.
+/// Starts the program through Program.Main, as its users do, runs a test's steps inside its
+/// message loop once the main window shows, then ends it as Quit does. Message boxes and dialogs
+/// are answered from a WinForms Timer.
 /// </summary>
 static class App
 {
@@ -26,16 +26,16 @@ static class App
 
     // Mono's WinForms posts the BackgroundWorker's completion to the thread that first used
     // WinForms, so every test runs on that one thread, as the program's UI thread.
-    static readonly BlockingCollection<Action> uiQueue = new BlockingCollection<Action>();
-    static readonly Thread uiThread = StartUiThread();
+    static readonly BlockingCollection<Action> uiQueue = StartUiThread();
 
-    static Thread StartUiThread()
+    static BlockingCollection<Action> StartUiThread()
     {
-        Thread thread = new Thread(() => { foreach (Action action in uiQueue.GetConsumingEnumerable()) { action(); } });
+        BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        Thread thread = new Thread(() => { foreach (Action action in queue.GetConsumingEnumerable()) { action(); } });
         thread.IsBackground = true;
         thread.SetApartmentState(ApartmentState.STA);
         thread.Start();
-        return thread;
+        return queue;
     }
 
     /// <summary>

@@ -67,7 +67,7 @@ public class ArgumentsTests
 
             App.Click("buttonArgumentDelete");
             Assert.Equal(@"C:\dst", GlobalData.rsyncClientProfile.Arguments.Single().Value);
-            Assert.Equal(1, App.Get<ListView>("listViewArguments").Items.Count);
+            Assert.Single(App.Get<ListView>("listViewArguments").Items);
 
             App.Get<ListView>("listViewArguments").Items[0].Selected = true;
             Application.DoEvents();

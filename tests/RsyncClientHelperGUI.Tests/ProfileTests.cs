@@ -63,7 +63,7 @@ public class ProfileTests
             App.Click("buttonProfileLoad");
             Assert.StartsWith("Can't load profile.", messages.Single());
             Assert.Same(current, GlobalData.rsyncClientProfile);
-            Assert.Equal(1, App.Get<ListView>("listViewArguments").Items.Count);
+            Assert.Single(App.Get<ListView>("listViewArguments").Items);
         });
     }
 
