@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Windows.Forms;
@@ -120,6 +121,23 @@ public class RunTests
 
             Assert.StartsWith("Process is completed with errors." + Environment.NewLine + "Exit code: 23", App.RunAndWait("buttonRunActionRun"));
         });
+    }
+
+    [Fact]
+    public void RsyncThatCantBeStartedWarns()
+    {
+        string rsyncPath = GlobalData.rsyncPath;
+        GlobalData.rsyncPath = Path.Combine(App.NewFolder(), "rsync.exe");
+        try
+        {
+            App.Run(() =>
+            {
+                var messages = App.Answer(form => DialogResult.OK);
+                App.RunAndWait("buttonRunActionRun");
+                Assert.StartsWith("Can't run rsync.", messages.Single());
+            });
+        }
+        finally { GlobalData.rsyncPath = rsyncPath; }
     }
 
     [Fact]
