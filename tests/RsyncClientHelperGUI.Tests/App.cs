@@ -242,6 +242,7 @@ static class App
         WaitFor(() => !Get<BackgroundWorker>("backgroundWorker1").IsBusy);
         return Get<TextBox>("textBoxRun").Text;
     }
+
     /// <summary>
     /// Opens a category of the Options tab as a user does, by selecting it in the tree.
     /// </summary>
@@ -269,6 +270,7 @@ static class App
         Get<TreeView>("treeViewOptions").Focus();
         Application.DoEvents();
     }
+
     /// <summary>
     /// Raises an event of a control as the user's mouse does: "Click", "MouseHover".
     /// </summary>

@@ -11,9 +11,9 @@ using Xunit;
 
 public class RunTests
 {
-    static void Chmod600(string file)
+    static void Chmod(string mode, string file)
     {
-        Process.Start("chmod", $"600 \"{file}\"").WaitForExit();
+        Process.Start("chmod", $"{mode} \"{file}\"").WaitForExit();
     }
 
     [Fact]
@@ -85,8 +85,8 @@ public class RunTests
         File.WriteAllText(Path.Combine(folder, "module", "b.txt"), "from the daemon");
         File.WriteAllText(Path.Combine(folder, "rsyncd.secrets"), "reader:s3cret\n");
         File.WriteAllText(Path.Combine(folder, "client.pw"), "s3cret\n");
-        Chmod600(Path.Combine(folder, "rsyncd.secrets"));
-        Chmod600(Path.Combine(folder, "client.pw"));
+        Chmod("600", Path.Combine(folder, "rsyncd.secrets"));
+        Chmod("600", Path.Combine(folder, "client.pw"));
         File.WriteAllText(Path.Combine(folder, "rsyncd.conf"),
             $"use chroot = no\n[data]\n    path = {folder}/module\n    read only = yes\n    auth users = reader\n    secrets file = {folder}/rsyncd.secrets\n");
 
@@ -172,7 +172,7 @@ public class RunTests
         string folder = App.NewFolder();
         string shown = Path.Combine(folder, "shown.log");
         File.WriteAllText(Path.Combine(folder, "notepad.exe"), $"#!/bin/sh\ncp \"$1\" \"{shown}\"\n");
-        Process.Start("chmod", $"755 \"{folder}/notepad.exe\"").WaitForExit();
+        Chmod("755", Path.Combine(folder, "notepad.exe"));
         string path = Environment.GetEnvironmentVariable("PATH");
         Environment.SetEnvironmentVariable("PATH", folder + ":" + path);
         try
