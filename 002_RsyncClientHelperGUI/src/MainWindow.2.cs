@@ -35,11 +35,11 @@ namespace RsyncClientHelperGUI
                         break; //all categories added
                     }
 
-                    if (FindTreeNodeByName(treeViewOptions, category.Name) == null)
-                    { //if not already added
+                    if (treeViewOptions.Nodes.Find(category.Name, true).Length == 0)
+                    { //if not already added, at any level
                         if (category.Parent == null)
                         { //no parent
-                            treeViewOptions.Nodes.Add(new TreeNode(category.Name));
+                            treeViewOptions.Nodes.Add(category.Name, category.Name);
                             count--;
                         }
                         else
@@ -47,7 +47,7 @@ namespace RsyncClientHelperGUI
                             TreeNode node = FindTreeNodeByName(treeViewOptions, category.Parent);
                             if (node != null)
                             { //parent is in the tree => add new node to parent
-                                node.Nodes.Add(new TreeNode(category.Name));
+                                node.Nodes.Add(category.Name, category.Name);
                                 count--;
                             } //else await the next pass until parent is added
                         }

@@ -4,6 +4,7 @@ using RsyncClientHelperGUI;
 using TheArtOfDev.HtmlRenderer.WinForms;
 using Xunit;
 using Option = CyneTor.Option;
+using OptionsCategory = CyneTor.OptionsCategory;
 
 public class OptionsTests
 {
@@ -25,6 +26,15 @@ public class OptionsTests
             App.Category("Filters");
             Assert.Equal(new[] { "exclude", "include", "exclude-from", "max-size" },
                          App.Get<FlowLayoutPanel>("flowLayoutPanelOptions").Controls.Cast<Control>().Select(control => control.Controls.Count > 0 ? control.Controls[0].Name : control.Name));
+
+            // Sub-categories listed before their parents wait for a later pass, which adds each one
+            // once.
+            GlobalData.rsyncClientReference.OptionsCategories.Insert(2, new OptionsCategory { Name = "Links", Parent = "Source" });
+            GlobalData.rsyncClientReference.OptionsCategories.Insert(3, new OptionsCategory { Name = "Deletion", Parent = "Destination" });
+            App.Tab("Arguments");
+            App.Tab("Options");
+            Assert.Equal(new[] { "Source: Links Filters", "Destination: Deletion", "Transfer: ", "Output: " },
+                         App.Get<TreeView>("treeViewOptions").Nodes.Cast<TreeNode>().Select(node => node.Text + ": " + string.Join(" ", node.Nodes.Cast<TreeNode>().Select(child => child.Text))));
         });
     }
 
