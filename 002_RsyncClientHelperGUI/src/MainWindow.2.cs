@@ -195,7 +195,7 @@ namespace RsyncClientHelperGUI
         private void option_ButtonClick(object sender, EventArgs e)
         {
             // button.Name is the option name set by ButtonField. Cancelling either dialog removes
-            // the option from the profile.
+            // the option from the profile, and the label shows the reference value again.
             Button button = (Button)sender;
             Option optionRef = GlobalData.rsyncClientReference.FindOptionByName(button.Name);
             Option option = GlobalData.rsyncClientProfile.FindOptionByName(button.Name);
@@ -209,6 +209,7 @@ namespace RsyncClientHelperGUI
                 {
                     //remove option
                     GlobalData.rsyncClientProfile.Options.Remove(option);
+                    ((ButtonField)button.Parent).label.Text = optionRef.Value;
                 }
             }
             else if (optionRef.Type.Equals("file"))
@@ -221,6 +222,7 @@ namespace RsyncClientHelperGUI
                 {
                     //remove option
                     GlobalData.rsyncClientProfile.Options.Remove(option);
+                    ((ButtonField)button.Parent).label.Text = optionRef.Value;
                 }
             }
         }
@@ -245,12 +247,13 @@ namespace RsyncClientHelperGUI
         //option control combined control
         private void option_TextFieldValidated(object sender, EventArgs e)
         {
-            // Runs when focus leaves the field. Clearing the text removes an existing option.
+            // Runs when focus leaves the field. An empty text removes an existing option and adds
+            // none.
             TextField textfield = (TextField)sender;
             Option option = GlobalData.rsyncClientProfile.FindOptionByName(textfield.Name);
 
-            if ((option != null) && String.IsNullOrEmpty(textfield.textbox.Text))
-            {   //existing option and value empty
+            if (String.IsNullOrEmpty(textfield.textbox.Text))
+            {   //value empty
                 //remove from profile
                 GlobalData.rsyncClientProfile.Options.Remove(option);
                 return;
@@ -275,9 +278,10 @@ namespace RsyncClientHelperGUI
             NumericUpDownField field = (NumericUpDownField)sender;
             Option option = GlobalData.rsyncClientProfile.FindOptionByName(field.Name);
 
-            // Zero means "not set". Entering 0 removes the option, while entering 5 stores "5".
-            if ((option != null) && (field.updown.Value == 0))
-            {   //existing option and value zero
+            // Zero means "not set". Entering 0 removes the option, or adds none, while entering 5
+            // stores "5".
+            if (field.updown.Value == 0)
+            {   //value zero
                 //remove from profile
                 GlobalData.rsyncClientProfile.Options.Remove(option);
                 return;
