@@ -377,15 +377,16 @@ namespace RsyncClientHelperGUI
 
         public void StopRsyncProcess()
         {
-            if (!process.HasExited)
+            // HasExited throws while this profile has started no rsync, which warns too.
+            try
             {
-                try
+                if (!process.HasExited)
                 {
                     process.Kill();
                     GlobalData.mainGUI.UpdateRunTab($"Process is terminated upon request.", false);
                 }
-                catch (Exception exp) { Notification.Display(Notification.Category.Warning, Notification.MessageCode.CANT_STOP_RSYNC, exp.Message); }
             }
+            catch (Exception exp) { Notification.Display(Notification.Category.Warning, Notification.MessageCode.CANT_STOP_RSYNC, exp.Message); }
         }
     }
 }

@@ -152,6 +152,11 @@ public class RunTests
             App.AddArgument("Destination", "Local path", App.Win(folder + "/dst"));
             GlobalData.rsyncClientProfile.Options.Add(new Option("bwlimit", "100"));
 
+            // Before this profile's first run there is nothing that Stop can end, and it says so.
+            var messages = App.Answer(form => DialogResult.OK);
+            GlobalData.rsyncClientProfile.StopRsyncProcess();
+            Assert.StartsWith("Can't stop rsync.", messages.Single());
+
             App.Tab("Run");
             App.Click("buttonRunActionRun");
             App.WaitFor(() => App.Get<Button>("buttonRunActionStop").Enabled);
