@@ -377,11 +377,13 @@ namespace RsyncClientHelperGUI
 
             try
             {
-                Process process = Process.Start(start);
-                process.WaitForExit();
-                textBoxAboutRsync.Text = "Rsync version:" +
-                                          Environment.NewLine +
-                                          process.StandardOutput.ReadToEnd().Replace("\n", "\r\n");
+                using (Process process = Process.Start(start))
+                {
+                    process.WaitForExit();
+                    textBoxAboutRsync.Text = "Rsync version:" +
+                                              Environment.NewLine +
+                                              process.StandardOutput.ReadToEnd().Replace("\n", "\r\n");
+                }
             }
             catch (Exception e)
             {
