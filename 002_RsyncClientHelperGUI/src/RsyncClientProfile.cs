@@ -212,9 +212,9 @@ namespace RsyncClientHelperGUI
         {
             if (argument.Type.Equals("Local path"))
             {
-                // Value needs at least two characters. Only drive-letter and UNC paths are
-                // converted; other local values fall through to null.
-                if (argument.Value.Substring(1,1).Equals(":")) { return ConvertWindowsPath(argument.Value); }
+                // Only drive-letter and UNC paths are converted; other local values, an empty one
+                // among them, fall through to null.
+                if (argument.Value.Length > 1 && argument.Value.Substring(1,1).Equals(":")) { return ConvertWindowsPath(argument.Value); }
                 if (argument.Value.StartsWith(@"\\")) { return ConvertWindowsPath(argument.Value); }
             }
 

@@ -53,6 +53,19 @@ public class RunTests
     }
 
     [Fact]
+    public void CommandLeavesOutAnEmptyLocalPath()
+    {
+        App.Run(() =>
+        {
+            App.AddArgument("Source", "Local path", "");
+            App.AddArgument("Destination", "Local path", @"C:\restore");
+
+            App.Tab("Run");
+            Assert.Equal($"\"{GlobalData.rsyncPath}\"  --recursive --times  '/cygdrive/C/restore'", App.Get<TextBox>("textBoxRun").Text);
+        });
+    }
+
+    [Fact]
     public void DryRunChangesNothingAndRunCopies()
     {
         string folder = App.NewFolder();
