@@ -613,8 +613,11 @@ namespace RsyncClientHelperGUI
                     GlobalData.rsyncClientProfile.Name = textBoxProfileName.Text;
                 }
 
-                RsyncClientProfile.Save(saveFileDialog1.FileName);
-                GlobalData.lastSavedProfileHash = GlobalData.rsyncClientProfile.ProfileChecksum();
+                // A failed save keeps the last baseline, so Save stays red.
+                if (RsyncClientProfile.Save(saveFileDialog1.FileName))
+                {
+                    GlobalData.lastSavedProfileHash = GlobalData.rsyncClientProfile.ProfileChecksum();
+                }
             }
         }
 

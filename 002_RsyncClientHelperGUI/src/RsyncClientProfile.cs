@@ -108,10 +108,10 @@ namespace RsyncClientHelperGUI
             }
         }
         /// <summary>
-        /// This writes GlobalData.rsyncClientProfile, not a passed instance. A failure only warns,
-        /// so the caller cannot tell that nothing was written.
+        /// This writes GlobalData.rsyncClientProfile, not a passed instance. A failure warns and
+        /// gives false, so the caller can tell that nothing was written.
         /// </summary>
-        public static void Save(string path)
+        public static bool Save(string path)
         {
             try
             {
@@ -119,10 +119,12 @@ namespace RsyncClientHelperGUI
                 jsonSettings.NullValueHandling = NullValueHandling.Ignore;
 
                 File.WriteAllText(path, JsonConvert.SerializeObject(GlobalData.rsyncClientProfile, Newtonsoft.Json.Formatting.Indented, jsonSettings));
+                return true;
             }
             catch (Exception exp)
             {
                 Notification.Display(Notification.Category.Warning, Notification.MessageCode.CANT_SAVE_PROFILE, exp.Message);
+                return false;
             }
         }
         /// <summary>

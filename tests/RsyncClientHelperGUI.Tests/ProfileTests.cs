@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -23,6 +24,14 @@ public class ProfileTests
             App.AddArgument("Destination", "Local path", @"C:\restore");
             GlobalData.rsyncClientProfile.Options.Add(new Option("bwlimit", "64"));
             App.WaitFor(() => save.ForeColor == unsaved);
+
+            // A save that fails warns and leaves the button red.
+            var messages = App.Answer(App.Choose(App.Get<SaveFileDialog>("saveFileDialog1"), Path.Combine(file, "nightly.json")), form => DialogResult.OK);
+            App.Click("buttonProfileSave");
+            Assert.StartsWith("Can't save profile.", messages.Single());
+            Stopwatch watch = Stopwatch.StartNew();
+            App.WaitFor(() => watch.ElapsedMilliseconds > 1500);
+            Assert.Equal(unsaved, save.ForeColor);
 
             App.Get<TextBox>("textBoxProfileName").Text = "Nightly";
             App.Answer(App.Choose(App.Get<SaveFileDialog>("saveFileDialog1"), file));
