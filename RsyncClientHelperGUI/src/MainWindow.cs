@@ -508,14 +508,14 @@ namespace RsyncClientHelperGUI
             {
                 buttonArg.Text = "Key file ...";
                 toolTip1.SetToolTip(buttonArg, "Select your private key file in OpenSSH format. You can use ssh-keygen tool to generate new keys.");
-                numericUpDownArgPort.Value = 22;
+                numericUpDownArgPort.Value = GlobalData.ARGUMENT_SSH_DEFAULT_PORT;
                 flowLayoutPanelArgumentDetails.Show();
             }
             else if (type.Equals("Rsync server"))
             {
                 buttonArg.Text = "Password file ...";
                 toolTip1.SetToolTip(buttonArg, "Select the password file in where you keep the password required by the rsync module you want to connect to.");
-                numericUpDownArgPort.Value = 873;
+                numericUpDownArgPort.Value = GlobalData.ARGUMENT_RSYNC_DEFAULT_PORT;
                 flowLayoutPanelArgumentDetails.Show();
             }
 

@@ -157,7 +157,7 @@ namespace RsyncClientHelperGUI
             if (argument != null)
             {
                 command = "-e \"/bin/ssh";
-                if (argument.RemotePort != 22) { command += " -p " + argument.RemotePort; }
+                if (argument.RemotePort != GlobalData.ARGUMENT_SSH_DEFAULT_PORT) { command += " -p " + argument.RemotePort; }
                 if (!string.IsNullOrEmpty(argument.Path)) { command += " -i " + ConvertWindowsPath(argument.Path); }
                 command += "\" ";
             }
@@ -238,7 +238,7 @@ namespace RsyncClientHelperGUI
                 string str = "rsync://";
                 if (!string.IsNullOrEmpty(argument.UserName)) { str += argument.UserName + "@"; }
                 str += argument.RemoteHost;
-                if (argument.RemotePort != 873) { str += ":" + argument.RemotePort; }
+                if (argument.RemotePort != GlobalData.ARGUMENT_RSYNC_DEFAULT_PORT) { str += ":" + argument.RemotePort; }
                 str += "/" + StripQuotes(argument.Value);
                 return $"\"{str}\"";
             }
