@@ -592,7 +592,7 @@ namespace RsyncClientHelperGUI
             this.toolTip1.SetToolTip(this.listViewArguments, "Source/destination argument list.\r\n");
             this.listViewArguments.UseCompatibleStateImageBehavior = false;
             this.listViewArguments.View = System.Windows.Forms.View.Details;
-            this.listViewArguments.SelectedIndexChanged += new System.EventHandler(this.listView1_SelectedIndexChanged);
+            this.listViewArguments.SelectedIndexChanged += new System.EventHandler(this.listViewArguments_SelectedIndexChanged);
             // 
             // columnHeaderArgumentPath
             // 
@@ -651,7 +651,7 @@ namespace RsyncClientHelperGUI
             this.buttonRunActionCommand.Text = "Command";
             this.toolTip1.SetToolTip(this.buttonRunActionCommand, "Display the rsync command generated.");
             this.buttonRunActionCommand.UseVisualStyleBackColor = true;
-            this.buttonRunActionCommand.Click += new System.EventHandler(this.buttonRunActionBatch_Click);
+            this.buttonRunActionCommand.Click += new System.EventHandler(this.buttonRunActionCommand_Click);
             // 
             // buttonRunActionDryRun
             // 

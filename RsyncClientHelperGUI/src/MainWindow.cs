@@ -204,7 +204,7 @@ namespace RsyncClientHelperGUI
             ResetArgumentDetails();
         }
 
-        private void listView1_SelectedIndexChanged(object sender, EventArgs e)
+        private void listViewArguments_SelectedIndexChanged(object sender, EventArgs e)
         {
             // SelectedIndexChanged also fires when the selection is cleared, which leaves nothing
             // to show.
@@ -294,7 +294,7 @@ namespace RsyncClientHelperGUI
                 }
             }
 
-            // The field mapping here must match the one in listView1_SelectedIndexChanged so that
+            // The field mapping here must match the one in listViewArguments_SelectedIndexChanged so that
             // a stored argument displays the same way.
             if (argument.Type.Equals("Local path"))
             {
@@ -642,7 +642,7 @@ namespace RsyncClientHelperGUI
             }
         }
 
-        private void buttonRunActionBatch_Click(object sender, EventArgs e)
+        private void buttonRunActionCommand_Click(object sender, EventArgs e)
         {
             UpdateRunTab(GlobalData.rsyncClientProfile.RsyncCommand(), false);
         }
