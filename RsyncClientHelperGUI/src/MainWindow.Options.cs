@@ -132,7 +132,7 @@ namespace RsyncClientHelperGUI
                 {
                     // Switches are stored as "1" or "0". Any other stored value leaves the box
                     // unchecked.
-                    checkbox.Checked = opt.Value.Equals("1") ? true : false;
+                    checkbox.Checked = opt.Value.Equals("1");
                 }
 
                 return checkbox;

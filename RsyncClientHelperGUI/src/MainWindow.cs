@@ -109,9 +109,9 @@ namespace RsyncClientHelperGUI
         /// <summary>
         /// Matches on Value and returns the first match, or null when none matches.
         /// </summary>
-        private Argument FindArgumentByName(string name)
+        private RsyncClientArgument FindArgumentByName(string name)
         {
-            foreach (Argument argument in GlobalData.rsyncClientProfile.Arguments)
+            foreach (RsyncClientArgument argument in GlobalData.rsyncClientProfile.Arguments)
             {
                 if (argument.Value.Equals(name))
                 {
@@ -214,7 +214,7 @@ namespace RsyncClientHelperGUI
             }
 
             ListViewItem item = listViewArguments.SelectedItems[0];
-            RsyncClientArgument argument = (RsyncClientArgument)FindArgumentByName(item.Text);
+            RsyncClientArgument argument = FindArgumentByName(item.Text);
 
             if (argument != null)
             {
@@ -329,7 +329,7 @@ namespace RsyncClientHelperGUI
             ListViewItem item = listViewArguments.SelectedItems[0];
 
             // Removes the first argument whose value equals the selected item's text.
-            GlobalData.rsyncClientProfile.Arguments.Remove((RsyncClientArgument)FindArgumentByName(item.Text));
+            GlobalData.rsyncClientProfile.Arguments.Remove(FindArgumentByName(item.Text));
             ResetArgumentDetails();
             UpdateArgumentsTab(GlobalData.rsyncClientProfile);
         }

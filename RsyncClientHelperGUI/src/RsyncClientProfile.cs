@@ -83,11 +83,9 @@ namespace RsyncClientHelperGUI
                 using (SHA256 sha256_hash = SHA256.Create())
                 {
                     //Now Computing Hash
-                    string HashStr = string.Concat(sha256_hash
+                    return string.Concat(sha256_hash
                                 .ComputeHash(Encoding.UTF8.GetBytes(json))
                                 .Select(item => item.ToString("x2")));
-
-                    return HashStr;
                 }
             }
             catch (Exception exp)
