@@ -84,11 +84,11 @@ namespace RsyncClientHelperGUI
         /// Only root nodes are searched, with an exact case-sensitive text match. Returns null when
         /// nothing matches.
         /// </summary>
-        public TreeNode FindTreeNodeByName(TreeView tree, string Name)
+        public TreeNode FindTreeNodeByName(TreeView tree, string name)
         {
             foreach (TreeNode node in tree.Nodes)
             {
-                if (node.Text.Equals(Name))
+                if (node.Text.Equals(name))
                 {
                     return node;
                 }

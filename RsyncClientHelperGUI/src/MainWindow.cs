@@ -524,14 +524,14 @@ namespace RsyncClientHelperGUI
             textBoxArgCredentialPath.Text = "";
         }
 
-        private void SetAllDetailsControls(bool v)
+        private void SetAllDetailsControls(bool enabled)
         {
-            labelArgHost.Enabled = v;
-            textBoxArgHost.Enabled = v;
-            labelArgPort.Enabled = v;
-            numericUpDownArgPort.Enabled = v;
-            labelArgUser.Enabled = v;
-            textBoxArgUser.Enabled = v;
+            labelArgHost.Enabled = enabled;
+            textBoxArgHost.Enabled = enabled;
+            labelArgPort.Enabled = enabled;
+            numericUpDownArgPort.Enabled = enabled;
+            labelArgUser.Enabled = enabled;
+            textBoxArgUser.Enabled = enabled;
         }
 
         private void buttonProfileNew_Click(object sender, EventArgs e)

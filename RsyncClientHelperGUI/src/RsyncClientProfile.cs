@@ -129,13 +129,13 @@ namespace RsyncClientHelperGUI
         /// Matches the short Name or the LongName exactly, case-sensitive. Returns null for no
         /// options or no match.
         /// </summary>
-        public Option FindOptionByName(string Name)
+        public Option FindOptionByName(string name)
         {
             if (Options == null) { return null; }
             foreach (Option opt in Options)
             {
-                if (opt.Name.Equals(Name)) { return opt; }
-                if (!string.IsNullOrEmpty(opt.LongName) && opt.LongName.Equals(Name)) { return opt; }
+                if (opt.Name.Equals(name)) { return opt; }
+                if (!string.IsNullOrEmpty(opt.LongName) && opt.LongName.Equals(name)) { return opt; }
             }
             return null;
         }
